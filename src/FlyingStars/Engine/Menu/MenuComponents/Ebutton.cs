@@ -1,0 +1,34 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.Graphics;
+
+namespace EvsaTo
+{
+    public class Ebutton : DrawableGameComponent
+    {
+        private Vector2 size;
+        public Vector2 postion;
+        private SpriteBatch spriteBatch;
+        public Texture2D texture;
+
+        public Ebutton(Game game,Vector2 size,Vector2 postion,Texture2D texture) : base(game)
+        {
+            this.size = size;
+            this.texture = texture;
+            this.postion = postion;
+            spriteBatch = (SpriteBatch)Game.Services.GetService(typeof(SpriteBatch));
+        }
+        public override void Draw(GameTime gameTime)
+        {
+           
+            spriteBatch.Draw(texture, new Rectangle((int)postion.X, (int)postion.Y, texture.Width, texture.Height), Color.White);
+            base.Draw(gameTime);
+        }
+
+        public void Exit()
+        {
+            this.Game.Exit();
+        }
+
+    }
+}

@@ -1,0 +1,42 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+
+namespace EvsaTo
+{
+    public class Bbutton : DrawableGameComponent
+    {
+        Vector2 size;
+        public Vector2 postion;
+        SpriteBatch spriteBatch;
+        public Texture2D texture;
+        LevelMenu levelMenu;
+
+        public Bbutton(Game game, Vector2 size, Vector2 postion, Texture2D texture,LevelMenu levelMenu)
+            : base(game)
+        {
+            this.size = size;
+            this.texture = texture;
+            this.postion = postion;
+            this.levelMenu = levelMenu;
+
+            spriteBatch = (SpriteBatch)Game.Services.GetService(typeof(SpriteBatch));
+        }
+
+        public override void Draw(GameTime gameTime)
+        {
+
+            spriteBatch.Draw(texture, new Rectangle((int)postion.X, (int)postion.Y, texture.Width, texture.Height), Color.White);
+
+            base.Draw(gameTime);
+        }
+
+        public void ReturnMenu()
+        {
+            levelMenu.menuState = LevelMenu.MenuState.main;
+        }
+    }
+}
