@@ -148,7 +148,7 @@ namespace EvsaTo
         }
         public override void UpdateL(GameTime gameTime, SceneManager sceneManager)
         {
-            if (sceneManager.pauseState == SceneManager.Pause.PAUSEDOFF) showPause = false;
+            if (sceneManager.pauseState == SceneManager.Pause.None) showPause = false;
             else showPause = true;
             if (menuState == MenuState.main)
             {
@@ -176,7 +176,7 @@ namespace EvsaTo
         {
             if (butonState == ButtonState.Pressed)
             {
-                if (sceneManager.pauseState == SceneManager.Pause.PAUSEDOFF)
+                if (sceneManager.pauseState == SceneManager.Pause.None)
                 {
                     if (menuState != MenuState.main) menuState = MenuState.main;
                     else Game.Exit();
