@@ -76,12 +76,12 @@ namespace EvsaTo
                 if (new Rectangle((int)touchStart[0].Position.X, (int)touchStart[0].Position.Y, 1, 1).Intersects(new Rectangle(0, 280, 100, 100)))
                 {
                     if (objectManager.gamePlayer.speedY > -0.4f) objectManager.gamePlayer.speedY -= 0.08f;
-                    else objectManager.gamePlayer.speedY = -0.4f;
+                    if (objectManager.gamePlayer.speedY < -0.4f) objectManager.gamePlayer.speedY = -0.4f;
                 }
                 else if (new Rectangle((int)touchStart[0].Position.X, (int)touchStart[0].Position.Y, 1, 1).Intersects(new Rectangle(0, 380, 100, 100)))
                 {
                     if (objectManager.gamePlayer.speedY < 0.4f) objectManager.gamePlayer.speedY += 0.08f;
-                    else objectManager.gamePlayer.speedY = 0.4f;
+                    if (objectManager.gamePlayer.speedY > 0.4f) objectManager.gamePlayer.speedY = 0.4f;
                 }
             }
         }
