@@ -42,9 +42,8 @@ namespace MapExample
 
             Region region2D = new RegionMap(collumns, rows, tSize, 1, "Example")[rows - 1, collumns - 1];
             AirShowRegion airShowRegion = new AirShowRegionMap(tSize, rows, collumns)[rows - 1, collumns - 1];
-            Console.WriteLine("RegionMap region [{0},{1}] collision box: {2},{3} {4}x{5}", rows - 1, collumns - 1,
-                region2D.collisionPositionX, region2D.collisionPositionY, region2D.collisionSizeX, region2D.collisionSizeY);
-            Console.WriteLine("AirShowRegionMap region [{0},{1}] collision box: {2},{3} {4}x{5}", rows - 1, collumns - 1,
+            Console.WriteLine("Region [{0},{1}] collision box: RegionMap {2},{3} {4}x{5}, AirShowRegionMap {6},{7} {8}x{9}", rows - 1, collumns - 1,
+                region2D.collisionPositionX, region2D.collisionPositionY, region2D.collisionSizeX, region2D.collisionSizeY,
                 airShowRegion.collisionPositionX, airShowRegion.collisionPositionY, airShowRegion.collisionSizeX, airShowRegion.collisionSizeY);
         }
     }

@@ -12,7 +12,6 @@ namespace EvsaTo
     {
         GraphicsDeviceManager graphics;
         SpriteBatch spriteBatch;
-        Engine engine;
 
         public Game1()
         {
@@ -32,7 +31,7 @@ namespace EvsaTo
             Services.AddService(typeof(SpriteBatch), spriteBatch);
             Services.AddService(typeof(ContentManager), Content);
 
-            engine = new Engine(this);
+            Engine engine = new Engine(this);
             Components.Add(engine);
             engine.Run();
         }
