@@ -196,6 +196,7 @@ namespace FlyingStars.Tests
         [Theory]
         [InlineData("\n", 7000, "inco.7000", 0)] // an empty line gives the default name; above the first record
         [InlineData("Ola\n", 1200, "Ola.1200", 7)] // above the last record only: it alone is replaced
+        [InlineData("Jo.Ann\n", 1200, "JoAnn.1200", 7)] // a dot would split the name from the score: it is left out
         public void NewRecord_DefaultNameAndTheFirstAndLastRanks(string typed, int score, string record, int rank)
         {
             Type(typed);

@@ -225,6 +225,7 @@ namespace EvsaTo
                             IAsyncResult result = Guide.BeginShowKeyboardInput(PlayerIndex.One, "Congratulations! new record", "Insert Your Name (max '7'char)", "inco", null, null);
                             name = Guide.EndShowKeyboardInput(result);
                             if(name==null) break;
+                            name = name.Replace(".", "");
                             if (name.Length > 7)
                             {
                                 for (int j = 0; j < 7; j++)
