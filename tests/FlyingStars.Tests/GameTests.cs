@@ -98,7 +98,7 @@ namespace FlyingStars.Tests
             RunUntil(() => Level.compoStar.Count > 0);
             Assert.Equal(4, Level.compoStar.Count);
             Assert.All(Level.compoStar, star => Assert.True(star.position.X >= 700));
-            Starss first = Level.compoStar[0];
+            FlyingStar first = Level.compoStar[0];
             float x = first.position.X;
             engine.Update(Step(100));
             Assert.True(first.position.X < x);
@@ -163,7 +163,7 @@ namespace FlyingStars.Tests
         {
             StartLevel();
             RunUntil(() => Level.countStars >= Level.limit);
-            foreach (Starss star in Level.compoStar.Skip(missed)) star.touch = true;
+            foreach (FlyingStar star in Level.compoStar.Skip(missed)) star.touch = true;
             RunUntil(() => Level.NextLevel);
             engine.Draw(Step(33)); // the level, its HUD and the next-level message
 

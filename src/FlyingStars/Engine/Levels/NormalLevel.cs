@@ -22,7 +22,7 @@ namespace EvsaTo
 
 
         private ContentManager contentM;
-        public List<Starss> compoStar = new List<Starss>();
+        public List<FlyingStar> compoStar = new List<FlyingStar>();
          private SpriteBatch spriteBatch;
          private Random nextStar;
          private SpriteFont spriteFont;
@@ -59,23 +59,23 @@ namespace EvsaTo
                 if (NextLevel == false && EndGame == false)
                 {
                     //collides
-                    foreach (Starss starr in compoStar)
+                    foreach (FlyingStar star in compoStar)
                     {
-                        if (starr.Enabled == true)
+                        if (star.Enabled == true)
                         {
-                            if (!starr.touch)
+                            if (!star.touch)
                             {
-                                if (new Rectangle((int)objectManager.gamePlayer.position.X, (int)objectManager.gamePlayer.position.Y, 150, 50).Intersects(new Rectangle((int)starr.position.X, (int)starr.position.Y, 100, 100)))
+                                if (new Rectangle((int)objectManager.gamePlayer.position.X, (int)objectManager.gamePlayer.position.Y, 150, 50).Intersects(new Rectangle((int)star.position.X, (int)star.position.Y, 100, 100)))
                                 {
-                                    starr.touch = true;
-                                    starr.Hide();
+                                    star.touch = true;
+                                    star.Hide();
                                     score += 20;
                                 }
                             }
                         }
                     }
                     // go
-                    foreach (Starss star in compoStar)
+                    foreach (FlyingStar star in compoStar)
                     {
                         star.Update(gameTime, speedX);
                     }
@@ -85,31 +85,31 @@ namespace EvsaTo
                         switch (nextStar.Next(4))
                         {
                             case 0:
-                                compoStar.Add(new Starss(Game, sceneManager, objectManager, 0, 800));
-                                compoStar.Add(new Starss(Game, sceneManager, objectManager, 0, 900));
-                                compoStar.Add(new Starss(Game, sceneManager, objectManager, 0, 1000));
-                                compoStar.Add(new Starss(Game, sceneManager, objectManager, 0, 1100));
+                                compoStar.Add(new FlyingStar(Game, sceneManager, objectManager, 0, 800));
+                                compoStar.Add(new FlyingStar(Game, sceneManager, objectManager, 0, 900));
+                                compoStar.Add(new FlyingStar(Game, sceneManager, objectManager, 0, 1000));
+                                compoStar.Add(new FlyingStar(Game, sceneManager, objectManager, 0, 1100));
                                 countStars++;
                                 break;
                             case 1:
-                                compoStar.Add(new Starss(Game, sceneManager, objectManager, 1, 800));
-                                compoStar.Add(new Starss(Game, sceneManager, objectManager, 1, 900));
-                                compoStar.Add(new Starss(Game, sceneManager, objectManager, 1, 1000));
-                                compoStar.Add(new Starss(Game, sceneManager, objectManager, 1, 1100));
+                                compoStar.Add(new FlyingStar(Game, sceneManager, objectManager, 1, 800));
+                                compoStar.Add(new FlyingStar(Game, sceneManager, objectManager, 1, 900));
+                                compoStar.Add(new FlyingStar(Game, sceneManager, objectManager, 1, 1000));
+                                compoStar.Add(new FlyingStar(Game, sceneManager, objectManager, 1, 1100));
                                 countStars++;
                                 break;
                             case 2:
-                                compoStar.Add(new Starss(Game, sceneManager, objectManager, 2, 800));
-                                compoStar.Add(new Starss(Game, sceneManager, objectManager, 2, 900));
-                                compoStar.Add(new Starss(Game, sceneManager, objectManager, 2, 1000));
-                                compoStar.Add(new Starss(Game, sceneManager, objectManager, 2, 1100));
+                                compoStar.Add(new FlyingStar(Game, sceneManager, objectManager, 2, 800));
+                                compoStar.Add(new FlyingStar(Game, sceneManager, objectManager, 2, 900));
+                                compoStar.Add(new FlyingStar(Game, sceneManager, objectManager, 2, 1000));
+                                compoStar.Add(new FlyingStar(Game, sceneManager, objectManager, 2, 1100));
                                 countStars++;
                                 break;
                             case 3:
-                                compoStar.Add(new Starss(Game, sceneManager, objectManager, 3, 800));
-                                compoStar.Add(new Starss(Game, sceneManager, objectManager, 3, 900));
-                                compoStar.Add(new Starss(Game, sceneManager, objectManager, 3, 1000));
-                                compoStar.Add(new Starss(Game, sceneManager, objectManager, 3, 1100));
+                                compoStar.Add(new FlyingStar(Game, sceneManager, objectManager, 3, 800));
+                                compoStar.Add(new FlyingStar(Game, sceneManager, objectManager, 3, 900));
+                                compoStar.Add(new FlyingStar(Game, sceneManager, objectManager, 3, 1000));
+                                compoStar.Add(new FlyingStar(Game, sceneManager, objectManager, 3, 1100));
                                 countStars++;
                                 break;
                         }
@@ -119,7 +119,7 @@ namespace EvsaTo
                     if (countStars >= limit && compoStar[compoStar.Count - 1].Enabled == false)
                     {
                         int sum = 0;
-                        foreach (Starss star in compoStar)
+                        foreach (FlyingStar star in compoStar)
                         {
                             if (star.touch) sum++;
                         }
@@ -180,7 +180,7 @@ namespace EvsaTo
             if (Visible == true)
             {
                 spriteBatch.Draw(background, new Rectangle(0, 0, 800, 480), Color.White);
-                foreach (Starss star in compoStar)
+                foreach (FlyingStar star in compoStar)
                 {
                    
                     if(star.Visible==true)

@@ -7,7 +7,7 @@ using Microsoft.Xna.Framework.Input;
 
 namespace EvsaTo
 {
-    public class Starss : GameObject
+    public class FlyingStar : GameObject
     {
         SceneManager sceneManager;
 
@@ -21,7 +21,7 @@ namespace EvsaTo
         public bool touch;
         TimeSpan timeAnim;
 
-        public Starss(Game game, SceneManager sceneManager, ObjectManager objectManager,int nrPos,int xPos)
+        public FlyingStar(Game game, SceneManager sceneManager, ObjectManager objectManager,int nrPos,int xPos)
             : base(game)
         {
             touch = false;
