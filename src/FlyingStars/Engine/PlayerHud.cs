@@ -65,7 +65,7 @@ namespace EvsaTo
         {
             base.Update(gameTime);
         }
-        public void Input(SceneManager sceneManager, ObjectManager objectManager, TouchCollection touchStart, TouchCollection touchPrev, ButtonState butonState)
+        public void Input(SceneManager sceneManager, ObjectManager objectManager, TouchCollection touchStart, TouchCollection touchPrev, ButtonState buttonState)
             {
 
             if (sceneManager.engine.gameState == Engine.GameState.SHOT &&

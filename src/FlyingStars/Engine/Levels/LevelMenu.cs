@@ -172,9 +172,9 @@ namespace EvsaTo
               
 
         }
-        public void Input(SceneManager sceneManager,ObjectManager objectManager,TouchCollection touchstart,TouchCollection touchprev,ButtonState butonState)
+        public void Input(SceneManager sceneManager,ObjectManager objectManager,TouchCollection touchstart,TouchCollection touchprev,ButtonState buttonState)
         {
-            if (butonState == ButtonState.Pressed)
+            if (buttonState == ButtonState.Pressed)
             {
                 if (sceneManager.pauseState == SceneManager.Pause.None)
                 {
@@ -192,11 +192,11 @@ namespace EvsaTo
 
                         case MenuState.main:
                             {
-                                if (new Rectangle((int)touchstart[0].Position.X, (int)touchstart[0].Position.Y, 5, 5).Intersects(new Rectangle((int)ebutton.postion.X, (int)ebutton.postion.Y, tebutton.Width, tebutton.Height)))
+                                if (new Rectangle((int)touchstart[0].Position.X, (int)touchstart[0].Position.Y, 5, 5).Intersects(new Rectangle((int)ebutton.position.X, (int)ebutton.position.Y, tebutton.Width, tebutton.Height)))
                                     ebutton.Exit();
-                                 if (new Rectangle((int)touchstart[0].Position.X, (int)touchstart[0].Position.Y, 5, 5).Intersects(new Rectangle((int)hbutton.postion.X, (int)hbutton.postion.Y, thbutton.Width, thbutton.Height)))
+                                 if (new Rectangle((int)touchstart[0].Position.X, (int)touchstart[0].Position.Y, 5, 5).Intersects(new Rectangle((int)hbutton.position.X, (int)hbutton.position.Y, thbutton.Width, thbutton.Height)))
                                     hbutton.ShowHigh();
-                                 if (new Rectangle((int)touchstart[0].Position.X, (int)touchstart[0].Position.Y, 5, 5).Intersects(new Rectangle((int)sbutton.postion.X, (int)sbutton.postion.Y, tsbutton.Width, tsbutton.Height)))
+                                 if (new Rectangle((int)touchstart[0].Position.X, (int)touchstart[0].Position.Y, 5, 5).Intersects(new Rectangle((int)sbutton.position.X, (int)sbutton.position.Y, tsbutton.Width, tsbutton.Height)))
                                  {
                                      sceneManager.RunMission();
 
@@ -206,7 +206,7 @@ namespace EvsaTo
                             }
                         case MenuState.highscore:
                             {
-                              if (new Rectangle((int)touchstart[0].Position.X, (int)touchstart[0].Position.Y, 5, 5).Intersects(new Rectangle((int)bbutton.postion.X, (int)bbutton.postion.Y, tbbutton.Width, tbbutton.Height)))
+                              if (new Rectangle((int)touchstart[0].Position.X, (int)touchstart[0].Position.Y, 5, 5).Intersects(new Rectangle((int)bbutton.position.X, (int)bbutton.position.Y, tbbutton.Width, tbbutton.Height)))
                                     bbutton.ReturnMenu();
                                 break;
                             }

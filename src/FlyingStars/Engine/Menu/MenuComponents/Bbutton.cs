@@ -10,17 +10,17 @@ namespace EvsaTo
     public class Bbutton : DrawableGameComponent
     {
         Vector2 size;
-        public Vector2 postion;
+        public Vector2 position;
         SpriteBatch spriteBatch;
         public Texture2D texture;
         LevelMenu levelMenu;
 
-        public Bbutton(Game game, Vector2 size, Vector2 postion, Texture2D texture,LevelMenu levelMenu)
+        public Bbutton(Game game, Vector2 size, Vector2 position, Texture2D texture,LevelMenu levelMenu)
             : base(game)
         {
             this.size = size;
             this.texture = texture;
-            this.postion = postion;
+            this.position = position;
             this.levelMenu = levelMenu;
 
             spriteBatch = (SpriteBatch)Game.Services.GetService(typeof(SpriteBatch));
@@ -29,7 +29,7 @@ namespace EvsaTo
         public override void Draw(GameTime gameTime)
         {
 
-            spriteBatch.Draw(texture, new Rectangle((int)postion.X, (int)postion.Y, texture.Width, texture.Height), Color.White);
+            spriteBatch.Draw(texture, new Rectangle((int)position.X, (int)position.Y, texture.Width, texture.Height), Color.White);
 
             base.Draw(gameTime);
         }
