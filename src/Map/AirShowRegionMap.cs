@@ -26,7 +26,6 @@ namespace MapScreen{
             bgName = ""; bgWidth = 0; bgHeight = 0;
             this.collumns = collumns; this.rows = rows;
             songName = ""; tRegion = new AirShowRegion[rows, collumns];
-            levelID = levelID; levelName = levelName;
             this.Initialize();
         }
 

@@ -91,7 +91,7 @@ namespace EvsaTo
 
             if (gameState == GameState.MainMenu)
             {
-                ((LevelMenu)sceneManager.mainMenu).UpdateL(gameTime, sceneManager);
+                sceneManager.mainMenu.UpdateL(gameTime, sceneManager);
             }
 
             if (gameState != GameState.MainMenu)

@@ -7,8 +7,6 @@ using Microsoft.Xna.Framework.GamerServices;
 using System.IO.IsolatedStorage;
 using Microsoft.Xna.Framework.Content;
 
-using Microsoft.Xna.Framework.Graphics;
-
 namespace EvsaTo
 {
     public class NormalLevel : Level
@@ -168,7 +166,6 @@ namespace EvsaTo
         {
             NextLevel = false; 
             
-            limit = limit ;
             speedX += 0.1f;
             countStars = 0;
             compoStar.Clear(); 
