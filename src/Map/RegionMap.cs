@@ -122,8 +122,8 @@ namespace MapScreen
             x16 , x32, x64, x128
         } //size tiles
         #endregion
-        public Weather weather { get; set; }//zmienna steruj¹ca efektem. Wartoœci przyps np Sun;
-        public WeatherTarget weatherTarget { get; set; }//miejsce, w którym wstawimy teksturê SCREEN,BACKGROUND,GROUND
+        public Weather weather { get; set; }//zmienna sterująca efektem. Wartości przyps np Sun;
+        public WeatherTarget weatherTarget { get; set; }//miejsce, w którym wstawimy teksturę SCREEN,BACKGROUND,GROUND
         public int levelID { get; set; }
         public string levelName { get; set; }
         public string bgName { get; set; }
