@@ -30,7 +30,7 @@ namespace EvsaTo
             engine.gameState = Engine.GameState.MainMenu;
         }
 
-        public void RePauseGame()
+        public void ResumeGame()
         {
             mainMenu.Hide(); objectManager.gamePlayer.Show(); objectManager.playerHud.Show();
             currentLevel.Show();

@@ -181,7 +181,7 @@ namespace EvsaTo
                     if (menuState != MenuState.main) menuState = MenuState.main;
                     else Game.Exit();
                 }
-                else if (sceneManager.pauseState == SceneManager.Pause.PSHOT) sceneManager.RePauseGame();
+                else if (sceneManager.pauseState == SceneManager.Pause.PSHOT) sceneManager.ResumeGame();
             }
             if (touchstart.Count > 0)
             {
